@@ -38,6 +38,15 @@ static void Run(float seconds)
 	}
 }
 
+// The scene asked for is still 0 half a second before, and is the next one at that time.
+static void LoadsAfter(float seconds, int next)
+{
+	Run(seconds - 0.5f);
+	Assert.Equal(0, Scene);
+	Run(0.5f);
+	Assert.Equal(next, Scene);
+}
+
 static AudioSource SoundManager()
 {
 	var source = Make<AudioSource>("SoundManager");
@@ -83,10 +92,7 @@ static void Timed<T>(float seconds, int next) where T : MonoBehaviour, new()
 {
 	SceneManager.LoadScene(0);
 	Make<T>();
-	Run(seconds - 0.5f);
-	Assert.Equal(0, Scene);
-	Run(0.5f);
-	Assert.Equal(next, Scene);
+	LoadsAfter(seconds, next);
 }
 
 [Fact]
@@ -176,10 +182,7 @@ public void UsingADoor_WithE_HidesItPlaysOpenAndLoadsItsSceneASecondLater(string
 	player.gameObject.SendMessage("OnTriggerStay2D", door);
 	Assert.False(door.gameObject.activeSelf);
 	Assert.Equal("open_Sound", sounds.played.Single().name);
-	Run(0.5f);
-	Assert.Equal(0, Scene);
-	Run(0.5f);
-	Assert.Equal(scene, Scene);
+	LoadsAfter(1, scene);
 }
 
 [Theory]
@@ -297,10 +300,7 @@ static void InsideTheSafe<T>(int scene) where T : MonoBehaviour, new()
 	MonoBehaviour.Frame(0);
 	MonoBehaviour.Frame(0);
 	Assert.Equal("gun_Sound", sounds.played.Single().name);
-	Run(0.5f);
-	Assert.Equal(0, Scene);
-	Run(0.5f);
-	Assert.Equal(scene, Scene);
+	LoadsAfter(1, scene);
 }
 
 [Fact]
