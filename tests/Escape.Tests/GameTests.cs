@@ -12,6 +12,11 @@ public class GameTests
 {
 public GameTests()
 {
+	CleanEngine();
+}
+
+static void CleanEngine()
+{
 	SceneManager.LoadScene(0);
 	Input.keys.Clear();
 	Input.axes.Clear();
@@ -90,7 +95,7 @@ public void MainMenu_PlayAsksForScene22_QuitReachesTheHost()
 
 static void Timed<T>(float seconds, int next) where T : MonoBehaviour, new()
 {
-	SceneManager.LoadScene(0);
+	CleanEngine();
 	Make<T>();
 	LoadsAfter(seconds, next);
 }
@@ -279,8 +284,7 @@ public void Safe_EscapeLeavesByLevel(string level, int scene)
 
 static void InsideTheSafe<T>(int scene) where T : MonoBehaviour, new()
 {
-	SceneManager.LoadScene(0);
-	Input.keys.Clear();
+	CleanEngine();
 	var sounds = Make<AudioSource>("manager");
 	dynamic manager = sounds.gameObject.AddComponent<T>();
 	GameObject cam1 = manager.cam1 = new GameObject("cam1"), text_Not = manager.text_Not = new GameObject("text_Not");
