@@ -28,7 +28,7 @@ void Update()
 	if (h < 0)
 	{
 
-		transform.Translate(-h * -speed * Time.deltaTime, 0, 0);
+		transform.Translate(h * speed * Time.deltaTime, 0, 0);
 	}
 
 	if (v > 0)
@@ -39,7 +39,7 @@ void Update()
 
 	if (v<0)
 	{
-		transform.Translate(0, -v * -speed * Time.deltaTime, 0);
+		transform.Translate(0, v * speed * Time.deltaTime, 0);
 	}
 
 	if (rigid.velocity.x > maxSpeed)
